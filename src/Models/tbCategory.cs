@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.Data.Entity;
+using System.ComponentModel.DataAnnotations;
+using System.Web;
+using System.ComponentModel;
+
+namespace telvoFen.Models
+{
+    public class tbCategory
+    {
+        [Key()]
+        public Int32 CatID { get; set; }
+
+        [MaxLength(200, ErrorMessage = "Tên quá dài. Vui lòng nhập trong vòng 200 ký tự")]
+        [DisplayName("Tên ngành chính: (VN)")]
+        [Required(ErrorMessage = "Vui lòng nhập tên.")]
+        public string CatNameVN { get; set; }
+
+        [DisplayName("Tên ngành chính: (EN)")]
+        [MaxLength(200, ErrorMessage = "Tên quá dài. Vui lòng nhập trong vòng 200 ký tự")]
+        public string CatNameEN { get; set; }
+
+        public DateTime? CreateDate { get; set; }
+
+        public DateTime? UpdateDate { get; set; }
+
+        public virtual ICollection<tbSubCategory> SubCategory { get; set; }
+    }
+}
