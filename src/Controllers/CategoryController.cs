@@ -126,7 +126,7 @@ namespace telvoFen.Controllers
                     tbcategory.UpdateDate = DateTime.Now;
 
                     // update object
-                    db.Entry(tbcategory).State = EntityState.Modified;
+                    db.Entry(tbcategory).State = System.Data.Entity.EntityState.Modified;
                     db.SaveChanges();
                     return RedirectToAction("Index");
                 }

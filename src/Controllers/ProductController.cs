@@ -177,7 +177,7 @@ namespace telvoFen.Controllers
                         tbproduct.SpecificationEN = tbproduct.SpecificationVN;
                     }
                     tbproduct.UpdateDate = DateTime.Now;
-                    db.Entry(tbproduct).State = System.Data.EntityState.Modified;
+                    db.Entry(tbproduct).State = System.Data.Entity.EntityState.Modified;
                     db.SaveChanges();
                     return RedirectToAction("Index");
                 }

@@ -156,7 +156,7 @@ namespace telvoFen.Controllers
                     tbsubcategory.UpdateDate = DateTime.Now;
 
                     //attach db
-                    db.Entry(tbsubcategory).State = System.Data.EntityState.Modified;
+                    db.Entry(tbsubcategory).State = System.Data.Entity.EntityState.Modified;
                     //save changes
                     db.SaveChanges();
                     //redirect Index

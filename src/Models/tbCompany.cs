@@ -3,7 +3,6 @@ namespace telvoFen.Models
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel;
-    using Microsoft.Web.Mvc;
 
     /// <summary>
     /// Company details shown on the site; Vietnamese fields are required, English ones optional.

@@ -3,7 +3,6 @@ namespace telvoFen.Models
     using System;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel;
-    using Microsoft.Web.Mvc;
     using DataAnnotationsExtensions;
 
     /// <summary>

@@ -3,6 +3,7 @@ namespace telvoFen.Models
     using System;
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations;
+    using System.ComponentModel.DataAnnotations.Schema;
     using System.ComponentModel;
 
     /// <summary>
