@@ -1,0 +1,1 @@
+<%@ Application Inherits="telvoFen.MvcApplication" Language="C#" %>

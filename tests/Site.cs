@@ -1,0 +1,85 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Xunit;
+
+// The site's switches are shared by every request, so the tests take turns.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace telvoFen.Tests
+{
+    /// <summary>
+    /// A visitor of the running site (SITE_URL): keeps its cookies, leaves redirects to the test.
+    /// </summary>
+    public class Site
+    {
+        static readonly Uri Root = new Uri(Environment.GetEnvironmentVariable("SITE_URL") ?? "http://127.0.0.1:8080/");
+        readonly HttpClient client = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false, CookieContainer = new CookieContainer() }) { BaseAddress = Root };
+
+        public HttpStatusCode Status;
+        public string Location;
+        public string Body;
+
+        public static Site SignedIn()
+        {
+            var site = new Site().Post("Account/Login", "userName", "admin", "password", "telvoFen-staff");
+            Assert.Equal(HttpStatusCode.Found, site.Status);
+            return site;
+        }
+
+        public static string Unique(string name)
+        {
+            return name + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
+        }
+
+        public Site Get(string path)
+        {
+            return Send(client.GetAsync(path));
+        }
+
+        /// <summary>Posts a form given as name, value, name, value...</summary>
+        public Site Post(string path, params string[] form)
+        {
+            return Post(path, new FormUrlEncodedContent(Enumerable.Range(0, form.Length / 2)
+                .Select(i => new KeyValuePair<string, string>(form[2 * i], form[2 * i + 1]))));
+        }
+
+        public Site Post(string path, HttpContent content)
+        {
+            return Send(client.PostAsync(path, content));
+        }
+
+        Site Send(Task<HttpResponseMessage> request)
+        {
+            var response = request.Result;
+            Status = response.StatusCode;
+            Location = response.Headers.Location == null ? null : response.Headers.Location.ToString();
+            Body = WebUtility.HtmlDecode(response.Content.ReadAsStringAsync().Result);
+            return this;
+        }
+
+        /// <summary>Asserts a redirect whose target contains the given text.</summary>
+        public Site Redirected(string to)
+        {
+            Assert.Equal(HttpStatusCode.Found, Status);
+            Assert.Contains(to, Location, StringComparison.OrdinalIgnoreCase);
+            return this;
+        }
+
+        /// <summary>The id in the first "action" link of the table row of the list page that holds text.</summary>
+        public int IdInRow(string listPath, string text, string action = "Edit")
+        {
+            var row = Get(listPath).Rows().First(r => r.Contains(text));
+            return int.Parse(Regex.Match(row, "/" + action + "/(\\d+)").Groups[1].Value);
+        }
+
+        public List<string> Rows()
+        {
+            return Regex.Matches(Body, "<tr>.*?</tr>", RegexOptions.Singleline).Cast<Match>().Skip(1).Select(m => m.Value).ToList();
+        }
+    }
+}
