@@ -77,6 +77,21 @@ namespace telvoFen.Tests
             return int.Parse(Regex.Match(row, "/" + action + "/(\\d+)").Groups[1].Value);
         }
 
+        /// <summary>Creates a product group and returns its id.</summary>
+        public string NewGroup(string name, string nameEN = "")
+        {
+            Post("Category/Create", "CatNameVN", name, "CatNameEN", nameEN).Redirected("/Category");
+            return IdInRow("Category", name).ToString();
+        }
+
+        /// <summary>Creates a sub-group of the group and returns its id.</summary>
+        public string NewSubGroup(string catId, string name, string nameEN = "")
+        {
+            Post("SubCategory/Create", "CatID", catId, "SubNameVN", name, "SubNameEN", nameEN, "SubDescriptionVN", "Mô tả " + name, "SubDescriptionEN", "")
+                .Redirected("/SubCategory/List");
+            return IdInRow("SubCategory/List?CatID=" + catId, name).ToString();
+        }
+
         public List<string> Rows()
         {
             return Regex.Matches(Body, "<tr>.*?</tr>", RegexOptions.Singleline).Cast<Match>().Skip(1).Select(m => m.Value).ToList();

@@ -4,13 +4,17 @@ using System.Linq;
 
 namespace PagedList
 {
-    public interface IPagedList<T> : IEnumerable<T>
+    public interface IPagedList
     {
         int PageNumber { get; }
         int PageCount { get; }
         int TotalItemCount { get; }
         bool HasPreviousPage { get; }
         bool HasNextPage { get; }
+    }
+
+    public interface IPagedList<T> : IPagedList, IEnumerable<T>
+    {
     }
 
     public class PagedList<T> : List<T>, IPagedList<T>
