@@ -67,7 +67,8 @@ namespace telvoFen.Tests
             var firstId = site.NewSubGroup(catId, first, first + " EN");
             site.NewSubGroup(catId, second, second + " EN");
             var menu = new Site().Get("").Body;
-            Assert.True(menu.IndexOf(group) < menu.IndexOf(first) && menu.IndexOf(first) < menu.IndexOf(second));
+            Assert.InRange(menu.IndexOf(group), 0, menu.IndexOf(first) - 1);
+            Assert.InRange(menu.IndexOf(first), 0, menu.IndexOf(second) - 1);
             Assert.Contains("<a href=\"/SubCategory/Index/" + firstId + "\">" + first + "</a>", menu);
             try
             {
