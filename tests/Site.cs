@@ -70,11 +70,11 @@ namespace telvoFen.Tests
             return this;
         }
 
-        /// <summary>The id in the first "action" link of the table row of the list page that holds text.</summary>
-        public int IdInRow(string listPath, string text, string action = "Edit")
+        /// <summary>The id in the Edit link of the table row of the list page that holds text.</summary>
+        public int IdInRow(string listPath, string text)
         {
             var row = Get(listPath).Rows().First(r => r.Contains(text));
-            return int.Parse(Regex.Match(row, "/" + action + "/(\\d+)").Groups[1].Value);
+            return int.Parse(Regex.Match(row, "/Edit/(\\d+)").Groups[1].Value);
         }
 
         /// <summary>Creates a product group and returns its id.</summary>

@@ -101,24 +101,24 @@ namespace Npgsql
                     };
                 case DbExpressionKind.Filter:
                     var filter = (DbFilterExpression)expression;
-                    var filtered = Bind(filter.Input, s => !s.Projected && s.Limit == null && s.Offset == null);
+                    var filtered = Bind(filter.Input.Expression, filter.Input.VariableName, Unlimited);
                     var predicate = Sql(filter.Predicate);
                     filtered.Where = filtered.Where == null ? predicate : "(" + filtered.Where + ") AND " + predicate;
                     return filtered;
                 case DbExpressionKind.Project:
                     var project = (DbProjectExpression)expression;
-                    var projected = Bind(project.Input, s => !s.Projected);
+                    var projected = Bind(project.Input.Expression, project.Input.VariableName, s => !s.Projected);
                     projected.Columns = Flatten(project.Projection, "");
                     projected.Projected = true;
                     return projected;
                 case DbExpressionKind.Sort:
                     var sort = (DbSortExpression)expression;
-                    var sorted = Bind(sort.Input, s => !s.Projected && s.Limit == null && s.Offset == null);
+                    var sorted = Bind(sort.Input.Expression, sort.Input.VariableName, Unlimited);
                     sorted.OrderBy = OrderBy(sort.SortOrder);
                     return sorted;
                 case DbExpressionKind.Skip:
                     var skip = (DbSkipExpression)expression;
-                    var skipped = Bind(skip.Input, s => !s.Projected && s.Limit == null && s.Offset == null);
+                    var skipped = Bind(skip.Input.Expression, skip.Input.VariableName, Unlimited);
                     skipped.OrderBy = OrderBy(skip.SortOrder);
                     skipped.Offset = Sql(skip.Count);
                     return skipped;
@@ -132,8 +132,8 @@ namespace Npgsql
                 case DbExpressionKind.InnerJoin:
                 case DbExpressionKind.LeftOuterJoin:
                     var join = (DbJoinExpression)expression;
-                    var left = Side(join.Left);
-                    var right = Side(join.Right);
+                    var left = Bind(join.Left.Expression, join.Left.VariableName, s => Unlimited(s) && s.OrderBy == null && s.Where == null);
+                    var right = Bind(join.Right.Expression, join.Right.VariableName, s => Unlimited(s) && s.OrderBy == null && s.Where == null);
                     return new Statement
                     {
                         From = left.From + (join.ExpressionKind == DbExpressionKind.InnerJoin ? " INNER JOIN " : " LEFT OUTER JOIN ")
@@ -145,10 +145,7 @@ namespace Npgsql
                     var groupBy = (DbGroupByExpression)expression;
                     if (groupBy.Keys.Count > 0)
                         throw new NotSupportedException("GROUP BY with keys");
-                    var grouped = Relation(groupBy.Input.Expression, groupBy.Input.VariableName);
-                    if (grouped.Projected || grouped.Limit != null || grouped.Offset != null || grouped.OrderBy != null)
-                        grouped = Wrap(grouped, groupBy.Input.VariableName);
-                    scopes[groupBy.Input.VariableName] = grouped.Columns;
+                    var grouped = Bind(groupBy.Input.Expression, groupBy.Input.VariableName, s => Unlimited(s) && s.OrderBy == null);
                     var names = ((RowType)((CollectionType)groupBy.ResultType.EdmType).TypeUsage.EdmType).Properties;
                     grouped.Columns = groupBy.Aggregates.Select((a, i) => new KeyValuePair<string, string>(names[i].Name, Aggregate(a))).ToList();
                     grouped.Projected = true;
@@ -158,22 +155,19 @@ namespace Npgsql
         }
 
         // The input of a node, merged into one SELECT with it where canMerge allows, else as a subquery.
-        Statement Bind(DbExpressionBinding binding, Func<Statement, bool> canMerge)
+        Statement Bind(DbExpression input, string variable, Func<Statement, bool> canMerge)
         {
-            var statement = Relation(binding.Expression, binding.VariableName);
+            var statement = Relation(input, variable);
             if (!canMerge(statement))
-                statement = Wrap(statement, binding.VariableName);
-            scopes[binding.VariableName] = statement.Columns;
+                statement = Wrap(statement, variable);
+            scopes[variable] = statement.Columns;
             return statement;
         }
 
-        Statement Side(DbExpressionBinding binding)
+        // A statement that further clauses can join as they are: no select list, LIMIT or OFFSET yet.
+        static bool Unlimited(Statement statement)
         {
-            var statement = Relation(binding.Expression, binding.VariableName);
-            if (statement.Projected || statement.Where != null || statement.Limit != null || statement.Offset != null || statement.OrderBy != null)
-                statement = Wrap(statement, binding.VariableName);
-            scopes[binding.VariableName] = statement.Columns;
-            return statement;
+            return !statement.Projected && statement.Limit == null && statement.Offset == null;
         }
 
         static Statement Wrap(Statement inner, string alias)

@@ -8,7 +8,6 @@ namespace PagedList
     {
         int PageNumber { get; }
         int PageCount { get; }
-        int TotalItemCount { get; }
         bool HasPreviousPage { get; }
         bool HasNextPage { get; }
     }
@@ -22,14 +21,12 @@ namespace PagedList
         public PagedList(IQueryable<T> query, int pageNumber, int pageSize)
         {
             PageNumber = pageNumber;
-            TotalItemCount = query.Count();
-            PageCount = (TotalItemCount + pageSize - 1) / pageSize;
+            PageCount = (query.Count() + pageSize - 1) / pageSize;
             AddRange(query.Skip((pageNumber - 1) * pageSize).Take(pageSize).ToList());
         }
 
         public int PageNumber { get; private set; }
         public int PageCount { get; private set; }
-        public int TotalItemCount { get; private set; }
         public bool HasPreviousPage { get { return PageNumber > 1; } }
         public bool HasNextPage { get { return PageNumber < PageCount; } }
     }
