@@ -130,14 +130,12 @@ namespace Npgsql
                     limited.Limit = Sql(limit.Limit);
                     return limited;
                 case DbExpressionKind.InnerJoin:
-                case DbExpressionKind.LeftOuterJoin:
                     var join = (DbJoinExpression)expression;
                     var left = Bind(join.Left.Expression, join.Left.VariableName, s => Unlimited(s) && s.OrderBy == null && s.Where == null);
                     var right = Bind(join.Right.Expression, join.Right.VariableName, s => Unlimited(s) && s.OrderBy == null && s.Where == null);
                     return new Statement
                     {
-                        From = left.From + (join.ExpressionKind == DbExpressionKind.InnerJoin ? " INNER JOIN " : " LEFT OUTER JOIN ")
-                            + right.From + " ON " + Sql(join.JoinCondition),
+                        From = left.From + " INNER JOIN " + right.From + " ON " + Sql(join.JoinCondition),
                         Columns = left.Columns.Select(c => new KeyValuePair<string, string>(Join(join.Left.VariableName, c.Key), c.Value))
                             .Concat(right.Columns.Select(c => new KeyValuePair<string, string>(Join(join.Right.VariableName, c.Key), c.Value))).ToList(),
                     };
