@@ -12,8 +12,7 @@ namespace telvoFen.Tests
         {
             var site = Site.SignedIn();
             var name = Site.Unique("Máy bơm");
-            site.Post("Category/Create", "CatNameVN", name, "CatNameEN", "").Redirected("/Category");
-            var id = site.IdInRow("Category", name).ToString();
+            var id = site.NewGroup(name);
             Assert.Equal(2, Regex.Matches(site.Rows().Single(r => r.Contains(name)), "<td>" + name + "</td>").Count);
 
             var renamed = Site.Unique("Máy nén");

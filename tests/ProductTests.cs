@@ -52,7 +52,7 @@ namespace telvoFen.Tests
             var subId = NewSubGroup(site);
             var name = Site.Unique("Máy bơm");
             site.Post("Product/Create", Form("pump.png", Png, "SubID", subId, "ProductNameVN", name)).Redirected("/Product");
-            var id = site.IdInRow("Product?SubID=" + subId, name).ToString();
+            var id = site.IdInRow("Product?SubID=" + subId, name);
             var image = ImageInRow(site, subId, name);
             Assert.Equal(HttpStatusCode.OK, site.Get(image).Status);
 
@@ -82,7 +82,7 @@ namespace telvoFen.Tests
                 site.Post("Product/Create", Form("a.png", Png, "SubID", subId, "ProductNameVN", name, "SpecificationVN", "Thông số", "ProductNameEN", name + " EN"))
                     .Redirected("/Product");
             Assert.Equal(2, site.Get("Product?SubID=" + subId).Rows().Count);
-            var first = site.IdInRow("Product?SubID=" + subId, "Sản phẩm 1").ToString();
+            var first = site.IdInRow("Product?SubID=" + subId, "Sản phẩm 1");
             site.Post("Product/Edit/" + first, Form(null, null, "ProductID", first, "SubID", subId, "ProductNameVN", "Sản phẩm 1", "SpecificationVN", "Thông số",
                 "ProductUrl", ImageInRow(site, subId, "Sản phẩm 1"))).Redirected("/Product");
 

@@ -71,17 +71,17 @@ namespace telvoFen.Tests
         }
 
         /// <summary>The id in the Edit link of the table row of the list page that holds text.</summary>
-        public int IdInRow(string listPath, string text)
+        public string IdInRow(string listPath, string text)
         {
             var row = Get(listPath).Rows().First(r => r.Contains(text));
-            return int.Parse(Regex.Match(row, "/Edit/(\\d+)").Groups[1].Value);
+            return Regex.Match(row, "/Edit/(\\d+)").Groups[1].Value;
         }
 
         /// <summary>Creates a product group and returns its id.</summary>
         public string NewGroup(string name, string nameEN = "")
         {
             Post("Category/Create", "CatNameVN", name, "CatNameEN", nameEN).Redirected("/Category");
-            return IdInRow("Category", name).ToString();
+            return IdInRow("Category", name);
         }
 
         /// <summary>Creates a sub-group of the group and returns its id.</summary>
@@ -89,7 +89,7 @@ namespace telvoFen.Tests
         {
             Post("SubCategory/Create", "CatID", catId, "SubNameVN", name, "SubNameEN", nameEN, "SubDescriptionVN", "Mô tả " + name, "SubDescriptionEN", "")
                 .Redirected("/SubCategory/List");
-            return IdInRow("SubCategory/List?CatID=" + catId, name).ToString();
+            return IdInRow("SubCategory/List?CatID=" + catId, name);
         }
 
         public List<string> Rows()
