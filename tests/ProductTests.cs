@@ -55,21 +55,31 @@ namespace telvoFen.Tests
             var id = site.IdInRow("Product?SubID=" + subId, name);
             var image = ImageInRow(site, subId, name);
             Assert.Equal(HttpStatusCode.OK, site.Get(image).Status);
+            var otherSubId = NewSubGroup(site);
+            site.Post("Product/Create", Form("other.png", Png, "SubID", otherSubId, "ProductNameVN", name)).Redirected("/Product");
+            var otherImage = ImageInRow(site, otherSubId, name);
 
-            var fields = new[] { "ProductID", id, "SubID", subId, "ProductNameVN", name, "ProductUrl", image };
+            // The stored image is the one replaced and kept, whatever image the form names.
+            var fields = new[] { "ProductID", id, "SubID", subId, "ProductNameVN", name, "ProductUrl", otherImage };
             site.Post("Product/Edit/" + id, Form("new.png", Png, fields)).Redirected("/Product");
             var newImage = ImageInRow(site, subId, name);
             Assert.NotEqual(image, newImage);
             Assert.Equal(HttpStatusCode.OK, site.Get(newImage).Status);
             Assert.Equal(HttpStatusCode.NotFound, site.Get(image).Status);
 
-            fields[fields.Length - 1] = newImage;
             site.Post("Product/Edit/" + id, Form(null, null, fields)).Redirected("/Product");
             Assert.Equal(newImage, ImageInRow(site, subId, name));
+
+            var visitor = new Site();
+            visitor.Post("Product/Create", Form("a.png", Png, "SubID", subId, "ProductNameVN", name)).Redirected("/Account/Login");
+            visitor.Post("Product/Edit/" + id, Form(null, null, "ProductID", id, "SubID", subId, "ProductNameVN", "Đổi tên")).Redirected("/Account/Login");
+            visitor.Post("Product/Delete/" + id).Redirected("/Account/Login");
+            Assert.Contains(name, site.Get("Product?SubID=" + subId).Rows().Single());
 
             site.Post("Product/Delete/" + id).Redirected("/Product");
             Assert.Empty(site.Get("Product?SubID=" + subId).Rows());
             Assert.Equal(HttpStatusCode.NotFound, site.Get(newImage).Status);
+            Assert.Equal(HttpStatusCode.OK, site.Get(otherImage).Status);
         }
 
         [Fact]

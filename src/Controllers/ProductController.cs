@@ -64,6 +64,7 @@ namespace telvoFen.Controllers
         // POST: /Product/Create
 
         [HttpPost]
+        [Authorize]
         public ActionResult Create(tbProduct tbproduct,HttpPostedFileBase file)
         {
             try
@@ -80,7 +81,7 @@ namespace telvoFen.Controllers
                     {
                         try
                         {
-                            var testImage = Image.FromStream(file.InputStream);
+                            Image.FromStream(file.InputStream).Dispose();
                             tbproduct.ProductUrl = CommonHelper.getFileName(file, new Uri(Request.Url, CommonHelper.virtualPath).AbsoluteUri);
                             file.SaveAs(CommonHelper.savePath(tbproduct.ProductUrl, Server.MapPath("~/Content/Upload")));
                         }
@@ -140,18 +141,19 @@ namespace telvoFen.Controllers
         // POST: /Product/Edit/5
 
         [HttpPost]
+        [Authorize]
         public ActionResult Edit(tbProduct tbproduct, HttpPostedFileBase file)
         {
             try
             {
                 if (ModelState.IsValid)
                 {
+                    var storedUrl = tbproduct.ProductUrl = db.Product.AsNoTracking().Where(p => p.ProductID == tbproduct.ProductID).Select(p => p.ProductUrl).FirstOrDefault();
                     if (file != null && file.FileName != "" && file.ContentLength > 0)
                     {
                         try
                         {
-                            var testImage = Image.FromStream(file.InputStream);
-                            CommonHelper.deleteUpload(CommonHelper.savePath(tbproduct.ProductUrl, Server.MapPath("~/Content/Upload")));
+                            Image.FromStream(file.InputStream).Dispose();
                             tbproduct.ProductUrl = CommonHelper.getFileName(file, new Uri(Request.Url, CommonHelper.virtualPath).AbsoluteUri);
                             file.SaveAs(CommonHelper.savePath(tbproduct.ProductUrl, Server.MapPath("~/Content/Upload")));
                         }
@@ -179,6 +181,10 @@ namespace telvoFen.Controllers
                     tbproduct.UpdateDate = DateTime.Now;
                     db.Entry(tbproduct).State = System.Data.Entity.EntityState.Modified;
                     db.SaveChanges();
+                    if (tbproduct.ProductUrl != storedUrl)
+                    {
+                        CommonHelper.deleteUpload(CommonHelper.savePath(storedUrl, Server.MapPath("~/Content/Upload")));
+                    }
                     return RedirectToAction("Index");
                 }
             }catch(DataException)
@@ -213,15 +219,16 @@ namespace telvoFen.Controllers
         // POST: /Product/Delete/5
 
         [HttpPost, ActionName("Delete")]
+        [Authorize]
         public ActionResult DeleteConfirmed(int id)
         {
             tbProduct tbproduct = null;
             try
             {
                 tbproduct = db.Product.Find(id);
-                CommonHelper.deleteUpload(CommonHelper.savePath(tbproduct.ProductUrl, Server.MapPath("~/Content/Upload")));
                 db.Product.Remove(tbproduct);
                 db.SaveChanges();
+                CommonHelper.deleteUpload(CommonHelper.savePath(tbproduct.ProductUrl, Server.MapPath("~/Content/Upload")));
             }catch(DataException)
             {
                 return RedirectToAction("Delete", new System.Web.Routing.RouteValueDictionary() { { "id", id }, {"saveChangesError",true}});
