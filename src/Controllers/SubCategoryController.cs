@@ -196,8 +196,8 @@ namespace telvoFen.Controllers
         {
             try
             {
-                tbSubCategory category = db.SubCategory.Find(id);
-                db.SubCategory.Remove(category);
+                tbSubCategory subCategory = db.SubCategory.Find(id);
+                db.SubCategory.Remove(subCategory);
                 db.SaveChanges();
             }
             catch (DataException)

@@ -23,8 +23,8 @@ namespace telvoFen.Controllers
             {
                 // Ordered by group, then sub-group, so the view can start a new group whenever
                 // CatID changes.
-                List<vSubNavigation> bv = db.SubNavigation.OrderBy(c => c.CatID).ThenBy(s => s.SubID).ToList();
-                return PartialView("_SubNav", bv);
+                List<vSubNavigation> subNavigation = db.SubNavigation.OrderBy(c => c.CatID).ThenBy(s => s.SubID).ToList();
+                return PartialView("_SubNav", subNavigation);
             }
             catch (Exception)
             {
